@@ -77,6 +77,7 @@ public class AdsController
         PlayerPrefs.SetInt(_KeyCountInterstitialSession, 0);
         PlayerPrefs.SetInt(_KeyCountRewardSession, 0);
         PlayerPrefs.SetInt(_KeyCountAllAdsSession, 0);
+        PlayerPrefs.SetInt(_KeyCountDeadSession, 0);
         PlayerPrefs.SetInt(_KeyCurrentSession, numberSession);
     }
 
@@ -91,6 +92,7 @@ public class AdsController
         PlayerPrefs.SetInt(_KeyCurrentQuest, numberQuest);
 
         SetDeadFootPassagerQuest(0);
+        SetDeadCriminalsQuest(0);
     }
 
     public static bool IsQuestProccess()
@@ -100,7 +102,7 @@ public class AdsController
 
     public static int GetCurrentQuest()
     {
-        return PlayerPrefs.GetInt("CurQuest", 1);
+        return PlayerPrefs.GetInt(_KeyCurrentQuest, 1);
     }
 
     /// <summary>

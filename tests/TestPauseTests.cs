@@ -63,14 +63,14 @@ public class TestPauseTests : CleanStart
     {
         StartTestPause();
         SessionConroller.IsNewSession();
-        AdsController.StartQuest(1);
+        AdsController.StartQuest(3);
         Analytics.Events.Clear();
 
         AdsController.ShowRewarded();
         Time.Advance(99);
         Assert.Empty(Analytics.Events);
         Time.Advance(2);
-        Assert.Equal(new[] { "return_after_ads_rewarded_session_1", "return_after_ads_rewarded_quest_1" }, Names());
+        Assert.Equal(new[] { "return_after_ads_rewarded_session_1", "return_after_ads_rewarded_quest_3" }, Names());
     }
 
     [Fact]
