@@ -1,4 +1,3 @@
-using UnityEngine.Analytics;
 using Xunit;
 
 public class AdsControllerTests : CleanStart
