@@ -63,7 +63,7 @@ public class SessionConroller {
 
      public static void SetLastSession(DateTime currentDateTime)
      {
-         PlayerPrefs.SetString(_KeyLastSession, currentDateTime.ToString());
+         PlayerPrefs.SetString(_KeyLastSession, currentDateTime.ToString("s"));
      }
 
      public static DateTime GetLastActivity()
@@ -80,7 +80,7 @@ public class SessionConroller {
 
      public static void SetLastActivity(DateTime currentDateTime)
      {
-         PlayerPrefs.SetString(_KeyLastActivity, currentDateTime.ToString());
+         PlayerPrefs.SetString(_KeyLastActivity, currentDateTime.ToString("s"));
      }
 
 	 public static bool IsNewSession()
@@ -110,7 +110,7 @@ public class SessionConroller {
 	 {
 		int lastNumberSession = SessionConroller.GetNumberCurrentSession();
 		SessionConroller.SetNumberCurrentSession(SessionConroller.GetNumberCurrentSession() + 1);
-		SessionConroller.SetStartCurrentSession(DateTime.Now.ToString());
+		SessionConroller.SetStartCurrentSession(DateTime.Now.ToString("s"));
 		SessionConroller.SetDeadFootPassagerSession(0);
 		MediatorUnityAnalytics.CustomEvent("session_start_" + (lastNumberSession + 1));
 	 }

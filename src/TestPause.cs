@@ -86,7 +86,7 @@ public class TestPause : MonoBehaviour
 
     private void SetFirstAds(System.DateTime dateTime)
 	{
-        PlayerPrefs.SetString(keyDateTimeFirstAds, dateTime.ToString());
+        PlayerPrefs.SetString(keyDateTimeFirstAds, dateTime.ToString("s"));
         PlayerPrefs.SetString(keyActualDateTimeFirstAds, "true");
 	}
 

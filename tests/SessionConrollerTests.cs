@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using UnityEngine;
 using UnityEngine.Analytics;
 using Xunit;
@@ -58,5 +59,33 @@ public class SessionConrollerTests : CleanStart
         Analytics.Events.Clear();
         SessionConroller.ClickPause();
         Assert.Equal(new[] { "click_pause_session" }, Names());
+    }
+
+    [Fact]
+    public void StoredTimesReadTheSameAfterTheDeviceDateFormatChanges()
+    {
+        CultureInfo culture = CultureInfo.CurrentCulture;
+        CultureInfo dayFirst = (CultureInfo)CultureInfo.InvariantCulture.Clone();
+        dayFirst.DateTimeFormat.ShortDatePattern = "dd/MM/yyyy";
+        try
+        {
+            CultureInfo.CurrentCulture = dayFirst;
+            TestPause testPause = StartTestPause();
+            SessionConroller.IsNewSession();
+            SessionConroller.SetLastActivity(DateTime.Now);
+            MediatorUnityAnalytics.ShowInterstitialAds();
+
+            // Month first from here on.
+            CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
+            Assert.False(SessionConroller.IsNewSession());
+            SessionConroller.ClickPause();
+            Assert.InRange((int)Data("click_pause_session")["time_click_pause_session"], 0, 1);
+            testPause.SendMessage("OnApplicationFocus", false);
+            Assert.InRange((int)Data("return after first ads")["return_time"], 0, 1);
+        }
+        finally
+        {
+            CultureInfo.CurrentCulture = culture;
+        }
     }
 }
