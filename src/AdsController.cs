@@ -66,8 +66,6 @@ public class AdsController
     {
         int count = PlayerPrefs.GetInt(_KeyCountInterstitialSession, 0);
         int rewarded = PlayerPrefs.GetInt(_KeyCountRewardSession, 0);
-        int allAds = PlayerPrefs.GetInt(_KeyCountAllAdsSession, 0);
-        int numberSessions = PlayerPrefs.GetInt(_KeyCurrentSession, 0);
         int deads = PlayerPrefs.GetInt(_KeyCountDeadSession, 0);
 
         // Report first, then zero, so the events carry the totals of the session that just ended.
@@ -114,9 +112,7 @@ public class AdsController
 
         int count = PlayerPrefs.GetInt(_KeyCountInterstitialQuest, 0);
         int rewarded = PlayerPrefs.GetInt(_KeyCountRewardQuest, 0);
-        int allAds = PlayerPrefs.GetInt(_KeyCountAllAdsQuest, 0);
         int deads = PlayerPrefs.GetInt(_KeyCountDeadQuest, 0);
-        int numberQuests = PlayerPrefs.GetInt(_KeyCurrentQuest, 0);
 
         MediatorUnityAnalytics.StopQuestAdsEvent(numberQuest, count, rewarded);
         MediatorUnityAnalytics.StopQuestDeadEvent(numberQuest, deads);

@@ -583,7 +583,7 @@ public class MediatorUnityAnalytics {
 		int time_seconds_from_start = Mathf.Max((int)Time.unscaledTime - TestPause.PauseTime, 0);
 		//add time from start
 		eventData.Add("time from start", time_seconds_from_start);
-        AnalyticsResult analyticsResult = Analytics.CustomEvent(nameEvent, eventData);
+        Analytics.CustomEvent(nameEvent, eventData);
 
         //Firebase
         List<Parameter> parameters = new List<Parameter>();

@@ -40,7 +40,7 @@ public class SessionConroller {
 			// A missing or unparsable stored value yields the current time.
 			return DateTime.Parse(PlayerPrefs.GetString(_KeyLastSession, DateTime.Now.ToString()));
         }
-		catch (Exception e)
+		catch (Exception)
         {
 			return DateTime.Now;
         }
@@ -72,7 +72,7 @@ public class SessionConroller {
          {
              return DateTime.Parse(PlayerPrefs.GetString(_KeyLastActivity, DateTime.Now.ToString()));
          }
-		 catch (Exception e)
+		 catch (Exception)
          {
              return DateTime.Now;
          }
